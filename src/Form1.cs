@@ -327,6 +327,7 @@ namespace rbsForm
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(638, 455);
 			this.ControlBox = false;
+			this.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.Controls.Add(this.editRowButton);
 			this.Controls.Add(this.topButton);
 			this.Controls.Add(this.button1);
@@ -644,6 +645,7 @@ namespace rbsForm
 			{
 				MessageBox.Show("invalid branch weight");
 				this.checkForHits();
+				return;
 			}
 			branchList[i].weight = tempWeight;
 			branchList[i].measured = true;

@@ -18,6 +18,7 @@ namespace rbsForm
 
 		private System.Windows.Forms.DataGrid dataGrid1;
 		private System.Windows.Forms.BindingSource bindingSource1;
+		private System.Windows.Forms.Button button1;
 		
 		private rbsStartForm mainForm;
 		
@@ -74,6 +75,7 @@ namespace rbsForm
     		this.components = new System.ComponentModel.Container();
     		this.dataGrid1 = new System.Windows.Forms.DataGrid();
     		this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+    		this.button1 = new System.Windows.Forms.Button();
     		((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).BeginInit();
     		this.SuspendLayout();
     		// 
@@ -85,12 +87,22 @@ namespace rbsForm
     		this.dataGrid1.Size = new System.Drawing.Size(302, 178);
     		this.dataGrid1.TabIndex = 0;
     		// 
+    		// button1
+    		// 
+    		this.button1.Location = new System.Drawing.Point(5, 185);
+    		this.button1.Name = "button1";
+    		this.button1.Size = new System.Drawing.Size(77, 24);
+    		this.button1.TabIndex = 1;
+    		this.button1.Text = "Close";
+    		this.button1.Click += new System.EventHandler(this.button1_Click);
+    		// 
     		// TreeViewForm
     		// 
     		this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
     		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
     		this.AutoScroll = true;
     		this.ClientSize = new System.Drawing.Size(638, 455);
+    		this.Controls.Add(this.button1);
     		this.Controls.Add(this.dataGrid1);
     		this.Name = "TreeViewForm";
     		this.Text = "TreeViewForm";
