@@ -216,6 +216,7 @@ namespace rbsForm
 			// 
 			// checkButton
 			// 
+			this.checkButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.checkButton.Location = new System.Drawing.Point(169, 3);
 			this.checkButton.Name = "checkButton";
 			this.checkButton.Size = new System.Drawing.Size(109, 20);
@@ -225,6 +226,7 @@ namespace rbsForm
 			// 
 			// clearButton
 			// 
+			this.clearButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.clearButton.Location = new System.Drawing.Point(169, 27);
 			this.clearButton.Name = "clearButton";
 			this.clearButton.Size = new System.Drawing.Size(109, 20);
@@ -234,6 +236,7 @@ namespace rbsForm
 			// 
 			// deleteButton
 			// 
+			this.deleteButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.deleteButton.Location = new System.Drawing.Point(169, 84);
 			this.deleteButton.Name = "deleteButton";
 			this.deleteButton.Size = new System.Drawing.Size(109, 20);
@@ -243,6 +246,7 @@ namespace rbsForm
 			// 
 			// closeButton
 			// 
+			this.closeButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.closeButton.Location = new System.Drawing.Point(17, 154);
 			this.closeButton.Name = "closeButton";
 			this.closeButton.Size = new System.Drawing.Size(47, 20);
@@ -252,6 +256,7 @@ namespace rbsForm
 			// 
 			// weightButton
 			// 
+			this.weightButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.weightButton.Location = new System.Drawing.Point(169, 57);
 			this.weightButton.Name = "weightButton";
 			this.weightButton.Size = new System.Drawing.Size(109, 20);
@@ -290,6 +295,7 @@ namespace rbsForm
 			// 
 			// topButton
 			// 
+			this.topButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.topButton.Location = new System.Drawing.Point(169, 139);
 			this.topButton.Name = "topButton";
 			this.topButton.Size = new System.Drawing.Size(109, 20);
@@ -299,6 +305,7 @@ namespace rbsForm
 			// 
 			// editRowButton
 			// 
+			this.editRowButton.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.editRowButton.Location = new System.Drawing.Point(169, 108);
 			this.editRowButton.Name = "editRowButton";
 			this.editRowButton.Size = new System.Drawing.Size(109, 20);
@@ -327,7 +334,6 @@ namespace rbsForm
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(638, 455);
 			this.ControlBox = false;
-			this.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.Controls.Add(this.editRowButton);
 			this.Controls.Add(this.topButton);
 			this.Controls.Add(this.button1);
