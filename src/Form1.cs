@@ -581,9 +581,14 @@ namespace rbsForm
 			if (result == DialogResult.Yes)
 			{
 				// Per-segment state is reset, but branchList is kept, so selections and
-				// accumulated cumProb carry over to the next segment.
+				// accumulated cumProb carry over to the next segment. The rows of branches
+				// selected so far leave the list, so those branches wait for their weights.
 				diaLV.Items.Clear();
 				rowList.Clear();
+				for(int i = 0; i < branchList.Count; i++)
+				{
+					branchList[i].wait = branchList[i].selected;
+				}
 				
 				sumD2 = 0;
 				d2 = 0;
@@ -767,6 +772,11 @@ namespace rbsForm
 				// tempWeight, which is zeroed afterwards.
 				weightForm frmWt = new weightForm(this, message);
 				frmWt.ShowDialog();
+				if (tempWeight <= 0)
+				{
+					MessageBox.Show("invalid diameter");
+					return;
+				}
 				diaLV.Items[index].SubItems[0].Text = tempWeight.ToString();
 				rowList[index].d = tempWeight;
 				rowList[index].d2 = tempWeight*tempWeight;
@@ -803,6 +813,11 @@ namespace rbsForm
 		{
 			bool valid = true;
 
+			if (rowList.Count == 0)
+			{
+				MessageBox.Show("No diameters entered");
+				return false;
+			}
 			//check diameters are less than 4 cm; 
 			for (int i = 0; i < rowList.Count - 1; i++ )
 			{
@@ -859,8 +874,11 @@ namespace rbsForm
 					result = MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2); 
 					if (result == DialogResult.Yes)
 					{
-						diaLV.Items[branchList[i].segNum-1].Selected = true;
-						diaLV.EnsureVisible(branchList[i].segNum-1);
+						if (! branchList[i].wait)
+						{
+							diaLV.Items[branchList[i].segNum-1].Selected = true;
+							diaLV.EnsureVisible(branchList[i].segNum-1);
+						}
 
 						displayWtForm(i);
 						checkIfFinished();
@@ -948,6 +966,11 @@ namespace rbsForm
 
 		private void atTheTop()
 		{
+			if (rowList.Count == 0)
+			{
+				MessageBox.Show("No diameters entered");
+				return;
+			}
 			System.Windows.Forms.DialogResult result = showYesNoBox("At top of tree?  Finish tree with last segment diameter?", "Are you sure?");
 			if( result == DialogResult.No)
 			{
@@ -969,11 +992,12 @@ namespace rbsForm
 			for(int i = 0; i < branchList.Count; i++)
 			{
 				// Every branch still following the stem is given the top diameter and the single
-				// top weight, and its cumProb takes the top row's probability.
+				// top weight, and the top row's probability is multiplied into its cumProb, or
+				// assigned while it has none yet, as in checkButton_Click.
 				if (branchList[i].selected != true && branchList[i].measured != true)
 				{
 					branchList[i].d = rowList[rowList.Count-1].d;
-					branchList[i].cumProb *= rowList[rowList.Count-1].branchProb;
+					branchList[i].cumProb = (branchList[i].cumProb > 0 ? branchList[i].cumProb : 1) * rowList[rowList.Count-1].branchProb;
 					branchList[i].selected = true;
 					branchList[i].weight = tempWeight;
 					branchList[i].measured = true;

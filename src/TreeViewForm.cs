@@ -21,6 +21,8 @@ namespace rbsForm
 		private System.Windows.Forms.Button button1;
 		
 		private rbsStartForm mainForm;
+		private SQLiteDataAdapter adapter;
+		private DataTable dataTable;
 		
 		public TreeViewForm(rbsStartForm mainForm)
 		{
@@ -32,12 +34,12 @@ namespace rbsForm
 			string sqlString = "SELECT * from treeView";
 			
 			//creates the adapter from our query string and the connection string
-			SQLiteDataAdapter adapter = new SQLiteDataAdapter(sqlString, mainForm.sqlConnectionString);
+			adapter = new SQLiteDataAdapter(sqlString, mainForm.sqlConnectionString);
 			//used to update table
 			SQLiteCommandBuilder builder = new SQLiteCommandBuilder(adapter);
 			
 			// data table to hold the retrieved view
-			DataTable dataTable = new DataTable();
+			dataTable = new DataTable();
 			
 			//fills the data table object with the rows we have retrieved via our query
 			adapter.Fill(dataTable);
@@ -47,8 +49,12 @@ namespace rbsForm
 			
 			//data grid is bound to the binding source
 			dataGrid1.DataSource = bindingSource1;
-			
-			//writes pending changes of the data table back to the database
+		}
+
+		private void TreeViewForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			//writes the grid's edits of the data table back to the database
+			bindingSource1.EndEdit();
 			adapter.Update(dataTable);
 		}
 
@@ -106,6 +112,7 @@ namespace rbsForm
     		this.Controls.Add(this.dataGrid1);
     		this.Name = "TreeViewForm";
     		this.Text = "TreeViewForm";
+    		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TreeViewForm_FormClosing);
     		this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
     		((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
     		this.ResumeLayout(false);

@@ -16,8 +16,5 @@ CREATE TABLE tree (id INTEGER PRIMARY KEY, species INTEGER, dbh REAL, totalHt RE
 CREATE TABLE branch (number INTEGER, diameter REAL, weight REAL, expFact REAL, notes TEXT,
     id INTEGER REFERENCES location (id), tID INTEGER REFERENCES tree (id), created TEXT);
 
-CREATE VIEW treeView AS
-    SELECT tree.id AS tree, location.region, location.forest, location.district,
-        location.location, location.crew, tree.species, tree.dbh, tree.totalHt, tree.ht2live,
-        tree.weight, tree.notes, tree.created, tree.deviceName
-    FROM tree JOIN location ON location.id = tree.lID;
+-- The grid saves its edits through this view, so it reads the tree table alone.
+CREATE VIEW treeView AS SELECT * FROM tree;

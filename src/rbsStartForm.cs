@@ -262,6 +262,12 @@ namespace rbsForm
         /// </summary>
         private bool validateData()
         {
+            if (regionCB.SelectedItem == null || regionCB.SelectedItem.ToString().Length < 1)
+            {
+                MessageBox.Show("Invalid value for Region");
+                regionCB.Focus();
+                return false;
+            }
             if (forestCB.SelectedItem == null || forestCB.SelectedItem.ToString().Length < 1)
             {
                 MessageBox.Show("Invalid value for Forest");
@@ -299,22 +305,23 @@ namespace rbsForm
                 speciesCB.Focus();
                 return false;
             }
-            // The length check only rules out empty text. Text that float.Parse cannot read throws
-            // instead of showing the message.
-            if (dbhTB.Text.Length < 1 || float.Parse(dbhTB.Text.ToString()) < 2.0 || float.Parse(dbhTB.Text.ToString()) > 99.0)
+            // Text that float.TryParse cannot read, such as empty text or a lone decimal point,
+            // shows the message too.
+            float dbh, height, ht2live;
+            if (!float.TryParse(dbhTB.Text, out dbh) || dbh < 2.0 || dbh > 99.0)
             {
                 MessageBox.Show("Invalid value for DBH");
                 dbhTB.Focus();
                 return false;
             }
-            if (heightTB.Text.Length < 1 || float.Parse(heightTB.Text.ToString()) < 2.0 || float.Parse(heightTB.Text.ToString()) > 200.0)
+            if (!float.TryParse(heightTB.Text, out height) || height < 2.0 || height > 200.0)
             {
                 MessageBox.Show("Invalid value for Height");
                 heightTB.Focus();
                 return false;
             }
-            // Height has already passed its check above, so parsing heightTB again here succeeds.
-            if (ht2liveTB.Text.Length < 1 || float.Parse(ht2liveTB.Text.ToString()) < 2.0 || float.Parse(ht2liveTB.Text.ToString()) > 200.0 || float.Parse(ht2liveTB.Text.ToString()) >= float.Parse(heightTB.Text.ToString()))
+            // Height has already passed its check above, so height holds its value here.
+            if (!float.TryParse(ht2liveTB.Text, out ht2live) || ht2live < 2.0 || ht2live > 200.0 || ht2live >= height)
             {
                 MessageBox.Show("Invalid value for Height to Live");
                 ht2liveTB.Focus();

@@ -98,6 +98,8 @@ namespace rbsForm.Tests
                 h.Fill();
                 h.Branches(f =>
                 {
+                    Press(f, "checkButton");
+                    Assert.Equal(": No diameters entered", h.Seen.Last());
                     Check(f, 0.1, 0.5, 0.15);
                     Assert.Equal("Sample Branch Selected!: Selected branch #1    Diameter = 2\n\nSelected branch #1    Diameter = 2\n\n", h.Seen.Last());
                     var b = Branches(f);
@@ -122,6 +124,19 @@ namespace rbsForm.Tests
                     Assert.Empty(Rows(f));
                     Check(f, 0.1, 0.9, 0.9);
                     Assert.Equal("True:0.16 False:0.64 False:0.64", string.Join(" ", Branches(f).OrderBy(x => x.sampleNum == 0).Select(x => x.selected + ":" + Math.Round(x.cumProb, 2))));
+                    // Branches drawn on earlier, longer segments are neither drawn again nor looked
+                    // up in the new list, and their weights are taken on a later segment.
+                    Press(f, "clearButton");
+                    Type(f, "2");
+                    Type(f, "2");
+                    Check(f, 0.3, 0.9, 0.9);
+                    Press(f, "clearButton");
+                    Check(f, 0.9, 0.9, 0.9);
+                    Assert.Equal(": Sorry, no hits for this segment", h.Seen[h.Seen.Count - 2]);
+                    h.Weights.Enqueue("30");
+                    h.Weights.Enqueue("40");
+                    Press(f, "weightButton");
+                    Assert.Equal("1:30 3:40", string.Join(" ", Branches(f).Where(x => x.measured).Select(x => x.segNum + ":" + x.weight)));
                 });
             }
         }
@@ -160,6 +175,8 @@ namespace rbsForm.Tests
                 h.Fill();
                 h.Branches(f =>
                 {
+                    Press(f, "topButton");
+                    Assert.Equal(": No diameters entered", h.Seen.Single());
                     Check(f, 0.1, 0.5, 0.5);
                     h.Weights.Enqueue("50");
                     Press(f, "weightButton");

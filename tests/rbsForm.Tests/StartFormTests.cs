@@ -48,7 +48,14 @@ namespace rbsForm.Tests
                 Assert.False(h.Branches(f => { }));
                 h.Fill(samples: "2");
                 Assert.False(h.Branches(f => { }));
-                Assert.Equal(new[] { ": Invalid value for Crew", ": Invalid value for # sample branches." }, h.Seen);
+                h.Fill();
+                Get<TextBox>(h.Start, "dbhTB").Text = ".";
+                Assert.False(h.Branches(f => { }));
+                h.Fill();
+                // Text typed into the region box, "7" or even "8", leaves no item selected.
+                Get<ComboBox>(h.Start, "regionCB").SelectedIndex = -1;
+                Assert.False(h.Branches(f => { }));
+                Assert.Equal(new[] { ": Invalid value for Crew", ": Invalid value for # sample branches.", ": Invalid value for DBH", ": Invalid value for Region" }, h.Seen);
                 Assert.Equal("0", h.Query("SELECT count(*) FROM location"));
             }
         }
@@ -79,7 +86,7 @@ namespace rbsForm.Tests
         }
 
         [Fact]
-        public void View_Tree_Data_shows_the_saved_trees_and_closes_with_its_button()
+        public void View_Tree_Data_shows_the_saved_trees_and_saves_their_edits_when_it_closes()
         {
             using (var h = new Harness())
             {
@@ -88,10 +95,12 @@ namespace rbsForm.Tests
                 Assert.True(h.Open<TreeViewForm>("treeViewButton", f =>
                 {
                     var row = (DataRowView)Assert.Single(Get<BindingSource>(f, "bindingSource1"));
-                    Assert.Equal("AB 202 609", string.Join(" ", row["crew"], row["species"], row["weight"]));
+                    Assert.Equal("1 202 609", string.Join(" ", row["lID"], row["species"], row["weight"]));
+                    row["species"] = 205;
                     f.Controls.OfType<Button>().Single(b => b.Text == "Close").PerformClick();
                     Assert.False(f.Visible);
                 }));
+                Assert.Equal("205", h.Query("SELECT species FROM tree"));
             }
         }
 
