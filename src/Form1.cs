@@ -367,14 +367,13 @@ namespace rbsForm
 		private void CheckKeys(System.Object sender, System.Windows.Forms.KeyPressEventArgs e) 
 		{ 
 			
-			// 13 is the Enter key. Only then is the entry parsed.
-			if(e.KeyChar == 13)
+			// Only the Enter key parses the entry.
+			if(e.KeyChar == (char)Keys.Enter)
 			{
-				string strDbl1 = diaTB.Text.ToString();
-                string strNums = "1234567890";
+				string diaText = diaTB.Text;
                 
-                char[] chrs = strNums.ToCharArray();
-				float dbl1 = 0;
+                char[] digits = "1234567890".ToCharArray();
+				float dia = 0;
 					 
 				
 
@@ -382,8 +381,8 @@ namespace rbsForm
 					{  
 						// An entry must parse, contain a digit and be positive. addDia parses
 						// diaTB.Text again, so the box is cleared only afterwards.
-						dbl1 = float.Parse(strDbl1);
-                        if (strDbl1.IndexOfAny(chrs) >= 0 & dbl1 > 0)
+						dia = float.Parse(diaText);
+                        if (diaText.IndexOfAny(digits) >= 0 & dia > 0)
                         {
                             this.addDia(this, EventArgs.Empty);
                            
@@ -399,9 +398,9 @@ namespace rbsForm
 					}
 					 catch (FormatException )
 					 {
-                         MessageBox.Show("Diameter is not in a valid format.", strDbl1); } 
+                         MessageBox.Show("Diameter is not in a valid format.", diaText); } 
 					 catch (OverflowException) { 
-                         MessageBox.Show("Diameter is outside the range of a Single.", strDbl1); }
+                         MessageBox.Show("Diameter is outside the range of a Single.", diaText); }
 
 					 // Reached on every outcome, including parse failures, so a rejected entry is
 					 // discarded too.
