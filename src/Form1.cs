@@ -714,9 +714,9 @@ namespace rbsForm
 			{
 				s += 
 					"    " + (i+1).ToString() + "            " 
-					+ ((float)Math.Round((double)branchList[i].d, 1)).ToString()
-					+ "      " + ((float)Math.Round((double)branchList[i].weight, 1)).ToString()
-					+ "         " + ((float)Math.Round((double)branchList[i].expFact)).ToString()
+					+ ((float)Math.Round(branchList[i].d, 1)).ToString()
+					+ "      " + ((float)Math.Round(branchList[i].weight, 1)).ToString()
+					+ "         " + ((float)Math.Round(branchList[i].expFact)).ToString()
 					 + "\n"; 
 				 treeWeight +=  branchList[i].expFact;
 
@@ -724,7 +724,7 @@ namespace rbsForm
 
 			// The tree weight is the mean of the expansion factors, rounded to a whole number;
 			// e.g. 1200, 1500 and 1800 over three branches give 1500.
-			treeWeight = (float)Math.Round((double)((treeWeight)/numBranches));
+			treeWeight = (float)Math.Round(treeWeight/numBranches);
 			s += "\nTotal Tree Weight = " + treeWeight.ToString();
             MessageBox.Show(s, "Branch Info");
 			

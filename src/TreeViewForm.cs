@@ -87,7 +87,7 @@ namespace rbsForm
     		// 
     		// dataGrid1
     		// 
-    		this.dataGrid1.BackgroundColor = System.Drawing.Color.FromArgb(((int)(System.Byte)(128)), ((int)(System.Byte)(128)), ((int)(System.Byte)(128)));
+    		this.dataGrid1.BackgroundColor = System.Drawing.Color.FromArgb(128, 128, 128);
     		this.dataGrid1.Location = new System.Drawing.Point(0, 3);
     		this.dataGrid1.Name = "dataGrid1";
     		this.dataGrid1.Size = new System.Drawing.Size(302, 178);
