@@ -907,49 +907,49 @@ namespace rbsForm
 		{
 
 
-			SQLiteConnection sql = mainForm.OpenDB();
+			SQLiteConnection sqlc = mainForm.OpenDB();
 
-			using (SQLiteTransaction tran = sql.BeginTransaction())
+			using (SQLiteTransaction tran = sqlc.BeginTransaction())
 			{
-				using (SQLiteCommand command = new SQLiteCommand(sql))
+				using (SQLiteCommand command = new SQLiteCommand(sqlc))
 				{
-					SQLiteParameter v1Param = new SQLiteParameter();
-					SQLiteParameter v2Param = new SQLiteParameter();
-					SQLiteParameter v3Param = new SQLiteParameter();
-					SQLiteParameter v4Param = new SQLiteParameter();
-					SQLiteParameter v5Param = new SQLiteParameter();
-					SQLiteParameter v6Param = new SQLiteParameter();
-					SQLiteParameter v7Param = new SQLiteParameter();
+					SQLiteParameter numberParam = new SQLiteParameter();
+					SQLiteParameter diameterParam = new SQLiteParameter();
+					SQLiteParameter weightParam = new SQLiteParameter();
+					SQLiteParameter expFactParam = new SQLiteParameter();
+					SQLiteParameter idParam = new SQLiteParameter();
+					SQLiteParameter tIDParam = new SQLiteParameter();
+					SQLiteParameter createdParam = new SQLiteParameter();
 
 					// Positional parameters bind in the order added. Location id, tree id and
 					// timestamp are shared by all rows, and all rows commit in one transaction.
 					command.CommandText = "INSERT INTO branch (number, diameter, weight, expFact, notes, id, tID, created) VALUES(?,?,?,?,'no notes for now',?,?,?);";
-					command.Parameters.Add(v1Param);
-					command.Parameters.Add(v2Param);
-					command.Parameters.Add(v3Param);
-					command.Parameters.Add(v4Param);
-					command.Parameters.Add(v5Param);
-					command.Parameters.Add(v6Param);
-					command.Parameters.Add(v7Param);
+					command.Parameters.Add(numberParam);
+					command.Parameters.Add(diameterParam);
+					command.Parameters.Add(weightParam);
+					command.Parameters.Add(expFactParam);
+					command.Parameters.Add(idParam);
+					command.Parameters.Add(tIDParam);
+					command.Parameters.Add(createdParam);
 
-					v5Param.Value = Convert.ToString(mainForm.locRowID);
-					v6Param.Value = Convert.ToString(mainForm.treeID);
-					v7Param.Value = DateTime.Now.ToString();
+					idParam.Value = Convert.ToString(mainForm.locRowID);
+					tIDParam.Value = Convert.ToString(mainForm.treeID);
+					createdParam.Value = DateTime.Now.ToString();
 
 					for (int count = 0; count < branchList.Count; count++)
 					{
 						// Numbers run 1 to n in the current list order, which is sample order
 						// after the sort.
-						v1Param.Value = (count + 1);
-						v2Param.Value = branchList[count].d.ToString();
-						v3Param.Value = branchList[count].weight.ToString();
-						v4Param.Value = branchList[count].expFact.ToString();
+						numberParam.Value = (count + 1);
+						diameterParam.Value = branchList[count].d.ToString();
+						weightParam.Value = branchList[count].weight.ToString();
+						expFactParam.Value = branchList[count].expFact.ToString();
 						command.ExecuteNonQuery();
 					}
 				}
 				tran.Commit();
 			}
-			sql.Close();
+			sqlc.Close();
 		}
 		public static DialogResult showYesNoBox( string text, string caption)
 		{
