@@ -80,8 +80,6 @@ namespace rbsForm
             // setter throws ArgumentOutOfRangeException.
             regionCB.SelectedIndex = 5;
             forestCB.SelectedIndex = 4;
-            
-            string device = System.Net.Dns.GetHostName();
 
         }
 
@@ -146,7 +144,7 @@ namespace rbsForm
         /// </summary>
         private void insertLocData()
         {
-            object i;
+            object id;
             SQLiteConnection sqlc = OpenDB(); 
             using (sqlc)
             {
@@ -172,14 +170,14 @@ namespace rbsForm
                     sqlComm.Parameters.AddWithValue("@notes", notesTB.Text);
 
                     //get data stream
-                    i = sqlComm.ExecuteScalar();
+                    id = sqlComm.ExecuteScalar();
 
 
                     sqlc.Close();
                 }
             }
             //return id
-            locRowID = int.Parse(i.ToString());
+            locRowID = int.Parse(id.ToString());
             
         }
 
@@ -188,7 +186,7 @@ namespace rbsForm
         /// </summary>
         public void insertTreeData()
         {
-            object i;
+            object id;
             SQLiteConnection sqlc = OpenDB(); 
             using (sqlc)
             {
@@ -217,14 +215,14 @@ namespace rbsForm
                     sqlComm.Parameters.AddWithValue("@lID", locRowID.ToString());
 
                     //get data stream
-                    i = sqlComm.ExecuteScalar();
+                    id = sqlComm.ExecuteScalar();
 
 
                     sqlc.Close();
                 }
             }
             //return id
-           treeID = int.Parse(i.ToString());
+           treeID = int.Parse(id.ToString());
             
         }
 
