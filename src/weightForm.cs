@@ -14,16 +14,16 @@ namespace rbsForm
 		private System.Windows.Forms.Label messageLabel;
 		private NumericTextBox weightTB;
 		private System.Windows.Forms.Button okButton;
-		private Form1 mainForm;
+		private Form1 branchForm;
 
-		public weightForm(Form1 mainForm, string message)
+		public weightForm(Form1 branchForm, string message)
 		{
-			this.mainForm = mainForm;
+			this.branchForm = branchForm;
 			InitializeComponent();
 			messageLabel.Text = message;
 		}
 
-		public weightForm(Form1 mainForm, string message, string sample) : this(mainForm, message)
+		public weightForm(Form1 branchForm, string message, string sample) : this(branchForm, message)
 		{
 			this.Text = sample;
 		}
@@ -32,7 +32,7 @@ namespace rbsForm
 		{
 			float weight;
 			float.TryParse(weightTB.Text, out weight);
-			mainForm.tempWeight = weight;
+			branchForm.tempWeight = weight;
 			this.Close();
 		}
 
