@@ -525,7 +525,7 @@ namespace rbsForm
 								branchList[b].selected = true;
 								branchList[b].d = rowList[r].d;
 								branchList[b].segNum = r+1;
-								numSelTB.Text = ((Int32.Parse(numSelTB.Text)) + 1).ToString();
+								numSelTB.Text = (Int32.Parse(numSelTB.Text) + 1).ToString();
 								branchList[b].sampleNum = Int32.Parse(numSelTB.Text);
 							}
 
@@ -1002,7 +1002,7 @@ namespace rbsForm
 					branchList[i].measured = true;
 					branchList[i].calcExpFact();
 					branchList[i].segNum = rowList.Count-1;
-					numSelTB.Text = ((Int32.Parse(numSelTB.Text)) + 1).ToString();
+					numSelTB.Text = (Int32.Parse(numSelTB.Text) + 1).ToString();
 				
 				}
 			}
